@@ -1,0 +1,123 @@
+/*
+ * Replaces the television's look with a model from an asset bundle, once, when the mod loads. The
+ * bundle is read on the first load only, and its prefab is instantiated into a static object. That
+ * object is attached to the item database's television template, and the template's original parts
+ * are stripped. Every television already in the scene then gets its own clone of the object and
+ * the same edits. Each edited television is marked by a child named "merkurmodel", so no
+ * television is edited twice.
+ */
+using System;
+using TLDLoader;
+using UnityEngine;
+
+
+namespace TeslaMerkur
+{
+    public class TeslaMerkur : Mod
+    {
+        public override string ID => "TeslaMerkur"; //Your mod ID (unique)
+        public override string Name => "Tesla Merkur"; //You mod name
+        public override string Author => "RenreFen"; //Your Username
+        public override string Version => "1.0"; //Version
+        public override bool UseAssetsFolder => true;
+
+
+        /// <summary>
+        /// Static, so the loaded model survives later calls to OnLoad and the bundle is not read
+        /// again.
+        /// </summary>
+        private static AssetBundle yourbundle;
+        /// <summary>
+        /// The one instance made from the prefab: it becomes the template's model and the source
+        /// for every clone.
+        /// </summary>
+        private static GameObject yourobj;
+
+        public override void OnLoad()
+        {
+            if (yourbundle == null || yourobj == null)
+            {
+                yourbundle = LoadAssets.LoadBundle(this, "merkur.unity3d");
+                var yourrep = yourbundle.LoadAsset("merkurpref.prefab") as GameObject;
+                yourobj = (GameObject)UnityEngine.Object.Instantiate(yourrep);
+                // Passing false frees the bundle's data but keeps the objects already loaded from
+                // it, so yourobj stays usable.
+                yourbundle.Unload(false);
+            }
+            
+            if (yourobj != null)
+            {
+                GameObject robotktv = itemdatabase.d.gteve01;
+
+                // This name is what the loop below looks for to skip televisions that already have
+                // the model.
+                yourobj.name = "merkurmodel";
+                robotktv.transform.localScale = new Vector3(0.66f, 0.66f, 0.66f);
+                yourobj.transform.parent = robotktv.transform;
+                yourobj.transform.localPosition = new Vector3(0, 0, 0);
+                yourobj.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
+                // The inverse of the parent's 0.66 scale: 0.66 × 1.515152 ≈ 1.0, so the model
+                // keeps its authored size while the television shrinks.
+                yourobj.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
+                
+                
+                // Each Find path must exist, or .gameObject throws on a null Transform. Destroy
+                // only takes effect at the end of the frame.
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Antenna").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/AntennaTarto").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Doboz").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Fem").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Hangszoro").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Hatulja").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Kepernyokeret").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Tekero").gameObject);
+                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Tekero2").gameObject);
+                robotktv.transform.Find("ujtv/Kepernyo").gameObject.transform.localPosition = new Vector3(-0.025694f, 0, -0.0571826f);
+                robotktv.transform.Find("Switch").gameObject.transform.localPosition = new Vector3(0.2269f, -0.1332f, -0.2319f);
+                
+                
+                // This finds active objects only. The template already has a "merkurmodel" child,
+                // so the loop passes over it.
+                foreach (GameObject o in UnityEngine.Object.FindObjectsOfType<GameObject>())
+                {
+                    if (o.transform.Find("ujtv") != null && o.transform.Find("ujtv").gameObject != null && o.transform.Find("merkurmodel") == null)
+                    {
+                        o.transform.localScale = new Vector3(0.66f, 0.66f, 0.66f);
+                        
+                        // Cloning the already edited object copies its setup. The clone gets a
+                        // "(Clone)" suffix, so it is renamed below.
+                        GameObject yourobj1 = (GameObject)UnityEngine.Object.Instantiate(yourobj);
+
+                        yourobj1.name = "merkurmodel";
+                        yourobj1.transform.parent = o.transform;
+                        yourobj1.transform.localPosition = new Vector3(0, 0, 0);
+                        yourobj1.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
+                        yourobj1.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
+
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Antenna").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/AntennaTarto").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Doboz").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Fem").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Hangszoro").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Hatulja").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Kepernyokeret").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Tekero").gameObject);
+                        UnityEngine.Object.Destroy(o.transform.Find("ujtv/Tekero2").gameObject);
+                        o.transform.Find("ujtv/Kepernyo").gameObject.transform.localPosition = new Vector3(-0.025694f, 0, -0.0571826f);
+                        o.transform.Find("Switch").gameObject.transform.localPosition = new Vector3(0.2269f, -0.1332f, -0.2319f);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// No per-frame or GUI work; every change is made once in OnLoad.
+        /// </summary>
+        public override void OnGUI()
+        {
+        }
+        public override void Update()
+        {
+        }
+    }
+}
