@@ -26,54 +26,54 @@ namespace TeslaMerkur
         /// Static, so the loaded model survives later calls to OnLoad and the bundle is not read
         /// again.
         /// </summary>
-        private static AssetBundle yourbundle;
+        private static AssetBundle bundle;
         /// <summary>
         /// The one instance made from the prefab: it becomes the template's model and the source
         /// for every clone.
         /// </summary>
-        private static GameObject yourobj;
+        private static GameObject model;
 
         public override void OnLoad()
         {
-            if (yourbundle == null || yourobj == null)
+            if (bundle == null || model == null)
             {
-                yourbundle = LoadAssets.LoadBundle(this, "merkur.unity3d");
-                var yourrep = yourbundle.LoadAsset("merkurpref.prefab") as GameObject;
-                yourobj = (GameObject)UnityEngine.Object.Instantiate(yourrep);
+                bundle = LoadAssets.LoadBundle(this, "merkur.unity3d");
+                var prefab = bundle.LoadAsset("merkurpref.prefab") as GameObject;
+                model = (GameObject)UnityEngine.Object.Instantiate(prefab);
                 // Passing false frees the bundle's data but keeps the objects already loaded from
-                // it, so yourobj stays usable.
-                yourbundle.Unload(false);
+                // it, so model stays usable.
+                bundle.Unload(false);
             }
             
-            if (yourobj != null)
+            if (model != null)
             {
-                GameObject robotktv = itemdatabase.d.gteve01;
+                GameObject template = itemdatabase.d.gteve01;
 
                 // This name is what the loop below looks for to skip televisions that already have
                 // the model.
-                yourobj.name = "merkurmodel";
-                robotktv.transform.localScale = new Vector3(0.66f, 0.66f, 0.66f);
-                yourobj.transform.parent = robotktv.transform;
-                yourobj.transform.localPosition = new Vector3(0, 0, 0);
-                yourobj.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
+                model.name = "merkurmodel";
+                template.transform.localScale = new Vector3(0.66f, 0.66f, 0.66f);
+                model.transform.parent = template.transform;
+                model.transform.localPosition = new Vector3(0, 0, 0);
+                model.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
                 // The inverse of the parent's 0.66 scale: 0.66 × 1.515152 ≈ 1.0, so the model
                 // keeps its authored size while the television shrinks.
-                yourobj.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
+                model.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
                 
                 
                 // Each Find path must exist, or .gameObject throws on a null Transform. Destroy
                 // only takes effect at the end of the frame.
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Antenna").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/AntennaTarto").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Doboz").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Fem").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Hangszoro").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Hatulja").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Kepernyokeret").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Tekero").gameObject);
-                UnityEngine.Object.Destroy(robotktv.transform.Find("ujtv/Tekero2").gameObject);
-                robotktv.transform.Find("ujtv/Kepernyo").gameObject.transform.localPosition = new Vector3(-0.025694f, 0, -0.0571826f);
-                robotktv.transform.Find("Switch").gameObject.transform.localPosition = new Vector3(0.2269f, -0.1332f, -0.2319f);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Antenna").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/AntennaTarto").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Doboz").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Fem").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Hangszoro").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Hatulja").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Kepernyokeret").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Tekero").gameObject);
+                UnityEngine.Object.Destroy(template.transform.Find("ujtv/Tekero2").gameObject);
+                template.transform.Find("ujtv/Kepernyo").gameObject.transform.localPosition = new Vector3(-0.025694f, 0, -0.0571826f);
+                template.transform.Find("Switch").gameObject.transform.localPosition = new Vector3(0.2269f, -0.1332f, -0.2319f);
                 
                 
                 // This finds active objects only. The template already has a "merkurmodel" child,
@@ -86,13 +86,13 @@ namespace TeslaMerkur
                         
                         // Cloning the already edited object copies its setup. The clone gets a
                         // "(Clone)" suffix, so it is renamed below.
-                        GameObject yourobj1 = (GameObject)UnityEngine.Object.Instantiate(yourobj);
+                        GameObject clone = (GameObject)UnityEngine.Object.Instantiate(model);
 
-                        yourobj1.name = "merkurmodel";
-                        yourobj1.transform.parent = o.transform;
-                        yourobj1.transform.localPosition = new Vector3(0, 0, 0);
-                        yourobj1.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
-                        yourobj1.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
+                        clone.name = "merkurmodel";
+                        clone.transform.parent = o.transform;
+                        clone.transform.localPosition = new Vector3(0, 0, 0);
+                        clone.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
+                        clone.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
 
                         UnityEngine.Object.Destroy(o.transform.Find("ujtv/Antenna").gameObject);
                         UnityEngine.Object.Destroy(o.transform.Find("ujtv/AntennaTarto").gameObject);
