@@ -39,7 +39,7 @@ namespace TeslaMerkur
             {
                 bundle = LoadAssets.LoadBundle(this, "merkur.unity3d");
                 var prefab = bundle.LoadAsset("merkurpref.prefab") as GameObject;
-                model = (GameObject)UnityEngine.Object.Instantiate(prefab);
+                model = UnityEngine.Object.Instantiate(prefab);
                 // Passing false frees the bundle's data but keeps the objects already loaded from
                 // it, so model stays usable.
                 bundle.Unload(false);
@@ -86,7 +86,7 @@ namespace TeslaMerkur
                         
                         // Cloning the already edited object copies its setup. The clone gets a
                         // "(Clone)" suffix, so it is renamed below.
-                        GameObject clone = (GameObject)UnityEngine.Object.Instantiate(model);
+                        GameObject clone = UnityEngine.Object.Instantiate(model);
 
                         clone.name = "merkurmodel";
                         clone.transform.parent = o.transform;

@@ -25,11 +25,11 @@ namespace UnityEngine
         /// Copies a GameObject with its children and their local position, rotation and scale; the
         /// copy is named original.name + "(Clone)".
         /// </summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var copy = Copy(((GameObject)original).transform, null);
+            var copy = Copy((original as GameObject).transform, null);
             copy.name += "(Clone)";
-            return copy;
+            return copy as T;
         }
 
         private static GameObject Copy(Transform source, Transform parent)

@@ -22,7 +22,7 @@ public class TeslaMerkurTests
             Object.Destroy(root);
         }
         itemdatabase.d = new itemdatabase();
-        return (GameObject)Object.Instantiate(itemdatabase.d.gteve01);
+        return Object.Instantiate(itemdatabase.d.gteve01);
     }
 
     private static void AssertModel(GameObject television)
@@ -59,7 +59,7 @@ public class TeslaMerkurTests
         new TeslaMerkur.TeslaMerkur().OnLoad();
         var edited = itemdatabase.d.gteve01;
         var television = NewScene();
-        var spawned = (GameObject)Object.Instantiate(edited);
+        var spawned = Object.Instantiate(edited);
         LoadAssets.AssetsFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         new TeslaMerkur.TeslaMerkur().OnLoad();
