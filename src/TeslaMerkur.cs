@@ -54,7 +54,7 @@ namespace TeslaMerkur
                 model.name = "merkurmodel";
                 template.transform.localScale = new Vector3(0.66f, 0.66f, 0.66f);
                 model.transform.parent = template.transform;
-                model.transform.localPosition = new Vector3(0, 0, 0);
+                model.transform.localPosition = Vector3.zero;
                 model.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
                 // The inverse of the parent's 0.66 scale: 0.66 × 1.515152 ≈ 1.0, so the model
                 // keeps its authored size while the television shrinks.
@@ -90,7 +90,7 @@ namespace TeslaMerkur
 
                         clone.name = "merkurmodel";
                         clone.transform.parent = o.transform;
-                        clone.transform.localPosition = new Vector3(0, 0, 0);
+                        clone.transform.localPosition = Vector3.zero;
                         clone.transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
                         clone.transform.localScale = new Vector3(1.515152f, 1.515152f, 1.515152f);
 

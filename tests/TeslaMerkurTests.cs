@@ -30,7 +30,7 @@ public class TeslaMerkurTests
         var transform = television.transform;
         Assert.Equal(new Vector3(0.66f, 0.66f, 0.66f), transform.localScale);
         var model = Assert.Single(transform.Cast<Transform>(), child => child.gameObject.name == "merkurmodel");
-        Assert.Equal(new Vector3(0, 0, 0), model.localPosition);
+        Assert.Equal(Vector3.zero, model.localPosition);
         Assert.Equal(new Vector3(0, 270, 0), model.localRotation.eulerAngles);
         Assert.Equal(new Vector3(1.515152f, 1.515152f, 1.515152f), model.localScale);
         Assert.Equal(new[] { "Kepernyo" }, transform.Find("ujtv").Cast<Transform>().Select(part => part.gameObject.name));
